@@ -27,8 +27,7 @@ namespace com.ibm.team.foundation.ui.explorer.utils
 
         /// <summary>
         /// Example: an assembly at C:\app\UiUtils.dll and the icon a.png give
-        /// C:\app\resources\a.png. The assembly location must contain a backslash, otherwise
-        /// Substring throws.
+        /// C:\app\resources\a.png.
         /// </summary>
         public static string GetImagePath(string icon)
         {
@@ -36,7 +35,7 @@ namespace com.ibm.team.foundation.ui.explorer.utils
             string assembly_path = DefaultInstance.GetType().Assembly.Location;
 
             // strip assembly name from path
-            string RTC_Home = assembly_path.Substring(0, assembly_path.LastIndexOf('\\'));
+            string RTC_Home = assembly_path.Substring(0, assembly_path.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
 
             // add  resource folder path to it
             string RTC_Resources = RTC_Home + System.IO.Path.DirectorySeparatorChar + "resources";
