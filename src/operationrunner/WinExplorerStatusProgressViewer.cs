@@ -90,8 +90,10 @@ namespace com.ibm.team.foundation.ui.explorer.operationrunner
         {
             // The cast truncates, so 42.9 becomes 42.
             this.progress = (uint)progressPercentage;
-            this.taskMessage = task;
-            this.subtaskMessage = subTask;
+            if (task != null)
+                this.taskMessage = task;
+            if (subTask != null)
+                this.subtaskMessage = subTask;
             // BeginInvoke queues without waiting, so reporting progress never blocks the caller.
             dispatcher.BeginInvoke(DispatcherPriority.Background, (ThreadStart)UpdateStatusMessage);
         }

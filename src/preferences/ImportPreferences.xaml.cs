@@ -130,9 +130,9 @@ namespace com.ibm.team.foundation.ui.explorer.preferences
             {
                 // Error level, so RTCTrace writes it whatever the switch settings.
                 RTC.NET.diagnostic.RTCTrace.Msg(System.Diagnostics.TraceLevel.Error, ("Error importing preferences " + ex));
-                MessageDetails details = new MessageDetails(string.Format(UiUtils_WinExplorerResources.Export_Failed_Message, ex.Message));
+                MessageDetails details = new MessageDetails(string.Format(UiUtils_WinExplorerResources.Import_Failed_Message, ex.Message));
                 // Owned by Parent rather than by this dialog.
-                MessageDialog.Error(this.Parent, UiUtils_WinExplorerResources.Export_Failed_Title, details);
+                MessageDialog.Error(this.Parent, UiUtils_WinExplorerResources.Import_Failed_Title, details);
             }
         }
         #endregion

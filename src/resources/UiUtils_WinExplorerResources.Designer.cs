@@ -93,6 +93,24 @@ namespace com.ibm.team.foundation.ui.explorer.resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Failed to import your preferences because: {0}.
+        /// </summary>
+        internal static string Import_Failed_Message {
+            get {
+                return ResourceManager.GetString("Import_Failed_Message", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Import Failed.
+        /// </summary>
+        internal static string Import_Failed_Title {
+            get {
+                return ResourceManager.GetString("Import_Failed_Title", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Your preferences have been successfully imported from &quot;{0}&quot;..
         /// </summary>
         internal static string Import_Successful_Message {
