@@ -68,8 +68,8 @@ namespace com.ibm.team.foundation.ui.explorer.utils
             {
                 // The path goes to native code as given, not through GetImagePath. A -1 result, or
                 // an exception such as a missing DLL, yields a zero handle.
-                int icon = BitmapUtils.CreateBitMap(iconPath, ref bitmapPtr);
-                if (icon == -1)
+                int result = BitmapUtils.CreateBitMap(iconPath, ref bitmapPtr);
+                if (result == -1)
                 {
                     bitmapPtr = IntPtr.Zero;
                 }
